@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class plyrpostn : MonoBehaviour {
+
+    public GameObject pos;
+
+    void Start () {
+
+        // An object tagged Player must exist when this starts.
+        GameObject.FindGameObjectWithTag("Player").transform.position = pos.transform.position;
+
+
+
+    }
+	
+	void Update () {
+		
+	}
+}
