@@ -6,12 +6,15 @@ public class DisclaimerHandler : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        activatedisclaimer();
     }
 
     void activatedisclaimer()
     {
-
+        if (PlayerPrefs.GetInt("disclaimerdone") != 1)
+        {
+            disclaimer.SetActive(true);
+        }
     }
 
     /// <summary>
@@ -43,7 +46,7 @@ public class DisclaimerHandler : MonoBehaviour
             break;
 
             case "Showdisclaimer":
-               
+                disclaimer.SetActive(true);
             break;
 
 

@@ -14,6 +14,7 @@ public class GameMenuHandler : MonoBehaviour
     public GameObject objectiveScreen;
     public GameObject MySensitivity;
 	public GameObject settings;
+    public GameObject controlGuide;
 	public TilteManage tilteManage;
 
     public static bool loadLevelScreen = false;
@@ -157,9 +158,11 @@ public class GameMenuHandler : MonoBehaviour
                 break;
 
             case "ControlGuide":
+                controlGuide.SetActive(true);
                 break;
 
             case "ControlGuideOK":
+                controlGuide.SetActive(false);
                 break;
 
 

@@ -22,7 +22,7 @@ public class GetPoint : MonoBehaviour
     {
         tnumber = StaticClass.trgtnmbr;
         TargerNumber.text = tnumber.ToString();
-        savenumber = StaticClass.count;
+        savenumber = NewBehaviourScript.crnt;
         number.text = savenumber.ToString();
     }
 }

@@ -55,7 +55,7 @@ public class LevelSelectionHandler : MonoBehaviour
 
 	public void ShowExcitation(){
 		tip.SetActive (false);
-		ADManager._instance.onVideoShow ();
+		ADManager._instance.onVideoShow (0);
 		// Levels are unlocked only from the video-completed callback.
 		ADManager._instance.showVideo (() => {
 			Unlock ();

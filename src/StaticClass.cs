@@ -33,9 +33,6 @@ public class StaticClass : MonoBehaviour {
 
     public static int pointsearned;
 
-    /// <summary>
-    /// Shown as the current count by GetPoint.
-    /// </summary>
     public static int count; 
     /// <summary>
     /// Set from the level's target when the level starts.
