@@ -111,13 +111,14 @@ public static class Program
             Console.WriteLine("no " + string.Join(".", path));
             return;
         }
-        Type valueType = member is FieldInfo field ? field.FieldType : ((PropertyInfo)member).PropertyType;
+        FieldInfo field = member as FieldInfo;
+        Type valueType = field != null ? field.FieldType : ((PropertyInfo)member).PropertyType;
         object value = valueType == typeof(Vector3) ? Vector(text)
             : valueType.IsEnum ? Enum.Parse(valueType, text)
             : Convert.ChangeType(text, valueType, CultureInfo.InvariantCulture);
-        if (member is FieldInfo)
+        if (field != null)
         {
-            ((FieldInfo)member).SetValue(owner, value);
+            field.SetValue(owner, value);
         }
         else
         {

@@ -61,7 +61,12 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value = null)
         {
             object[] args = value == null ? new object[0] : new[] { value };
-            if (!GetComponents<MonoBehaviour>().Select(b => b.Call(methodName, args)).ToList().Contains(true))
+            bool received = false;
+            foreach (MonoBehaviour behaviour in GetComponents<MonoBehaviour>())
+            {
+                received |= behaviour.Call(methodName, args);
+            }
+            if (!received)
             {
                 Debug.Log("SendMessage " + methodName + " has no receiver!");
             }
