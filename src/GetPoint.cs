@@ -5,9 +5,7 @@ public class GetPoint : MonoBehaviour
 {
     public Text number;
 
-    int savenumber;
     public Text TargerNumber;
-    int tnumber;
 
     public GameObject lvlwin;
 
@@ -20,9 +18,7 @@ public class GetPoint : MonoBehaviour
     /// </summary>
     void Update()
     {
-        tnumber = StaticClass.trgtnmbr;
-        TargerNumber.text = tnumber.ToString();
-        savenumber = NewBehaviourScript.crnt;
-        number.text = savenumber.ToString();
+        TargerNumber.text = StaticClass.trgtnmbr.ToString();
+        number.text = NewBehaviourScript.crnt.ToString();
     }
 }

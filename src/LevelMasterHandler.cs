@@ -33,7 +33,7 @@ public class LevelMasterHandler : MonoBehaviour
 
         // levelIndex is 1-based, so level 1 uses element 0 of both arrays.
         levels[StaticClass.levelIndex - 1].SetActive(true);
-        objectiveStatement.GetComponent<Text>().text = objectiveStatements[StaticClass.levelIndex - 1];
+        objectiveStatement.text = objectiveStatements[StaticClass.levelIndex - 1];
 
     }
 
