@@ -21,7 +21,6 @@ public class MenuSceneHandler : MonoBehaviour
     public AudioClip buttonSound;
     public GameObject controlGuide;
 	public GameObject characterPreview;
-    bool once = false;
     HZBannerShowOptions showOptions;
 
     /// <summary>

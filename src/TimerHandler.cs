@@ -10,7 +10,6 @@ public class TimerHandler : MonoBehaviour
     float seconds;
     public GameObject gameOver;
     bool once;
-    bool over = false;
 
 	 void Start ()
     {
