@@ -109,7 +109,7 @@ public static class Scenes
 
     static void CutScene()
     {
-        DoorAnimstrt door = Make<DoorAnimstrt>("DoorAnimstrt");
+        DoorAnimStart door = Make<DoorAnimStart>("DoorAnimStart");
         door.drAnim = Make<Animator>("drAnim").gameObject;
         door.drAnim.GetComponent<Animator>().enabled = false;
         door.nextrunAnim = Make<Animator>("nextrunAnim").gameObject;
@@ -163,7 +163,7 @@ public static class Scenes
             level.levelWin = master.levelWin;
             level.levelfail = levelfail;
             level.hpmanage = level.gameObject.AddComponent<HPManage>();
-            plyrpostn spawn = Make<plyrpostn>("pos", true, level.gameObject);
+            PlayerPosition spawn = Make<PlayerPosition>("pos", true, level.gameObject);
             spawn.pos = spawn.gameObject;
             spawn.transform.position = new Vector3(20 * i, 0, 0);
             master.levels[i] = level.gameObject;

@@ -200,7 +200,7 @@ public class MenuTests : Play
         Run("send MenuSceneHandler OnLevelButton 1", "wait 2.9");
         Assert.True(Exists("MenuSceneHandler"));
         Run("wait 0.3");
-        Assert.True(Exists("DoorAnimstrt"));
+        Assert.True(Exists("DoorAnimStart"));
 
         Load("Menu");
         Run("send MenuSceneHandler OnLevelButton 2", "wait 3.2");

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class DoorAnimstrt : MonoBehaviour {
+public class DoorAnimStart : MonoBehaviour {
 
     public GameObject drAnim;
     public GameObject nextrunAnim;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class plyrpostn : MonoBehaviour {
+public class PlayerPosition : MonoBehaviour {
 
     public GameObject pos;
 
