@@ -21,11 +21,11 @@ public class ADGGType : MonoBehaviour
     void OnEnable()
     {
         // The check is delayed briefly so that ADManager can set up its instance first.
-        Invoke("iv",0.01f);
+        Invoke("CheckAdType",0.01f);
 
     }
 
-    void iv()
+    void CheckAdType()
     {
         // With ggtype 0 this object is hidden each time it is enabled.
         if(ADManager._instance.ggtype==0)

@@ -72,7 +72,7 @@ public class CharacterSelectionHandler : MonoBehaviour {
     /// <summary>
     /// Repeats the hiding pass after a purchase.
     /// </summary>
-    void UnlockCars()
+    void UnlockCharacters()
     {
 
         for (int i = 0; i < PlayerPrefs.GetInt("CharactersUnlocked"); i++)
@@ -119,7 +119,7 @@ public class CharacterSelectionHandler : MonoBehaviour {
             characterProperties[id].transform.GetChild(1).gameObject.SetActive(false);
             characterProperties[id].transform.GetChild(2).gameObject.SetActive(false);
 
-            UnlockCars();
+            UnlockCharacters();
         }
         else if (id == 2 && PlayerPrefs.GetInt("CurrentCash") >= 1000)
         {
@@ -138,7 +138,7 @@ public class CharacterSelectionHandler : MonoBehaviour {
             characterProperties[id].transform.GetChild(1).gameObject.SetActive(false);
             characterProperties[id].transform.GetChild(2).gameObject.SetActive(false);
 
-            UnlockCars();
+            UnlockCharacters();
         }
         else
         {

@@ -35,10 +35,10 @@ public class DoorAnimStart : MonoBehaviour {
         Maincam.SetActive(false);
         pcam.SetActive(true);
         nextrunAnim.GetComponent<Animator>().SetBool("act",true);
-        Invoke("scnload", 3f);
+        Invoke("sceneload", 3f);
     }
     
-    void scnload()
+    void sceneload()
     {
         
         Loadscrn.SetActive(true);
